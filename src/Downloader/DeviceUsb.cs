@@ -1,0 +1,394 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.IO.Ports;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Text;
+using System.Timers;
+using System.Web.Script.Serialization;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using System.Windows.Forms.Integration;
+using System.Windows.Interop;
+using System.Windows.Media.Animation;
+using System.Xml.Serialization;
+
+namespace Downloader
+{
+	public class DeviceUsb : KEEFCNFJAGEKJBECMFBMANGEOABJCNFLMJAD
+	{
+		/// <summary>
+		/// Structs use sequential layout by default. Field order therefore matters if this struct
+		/// is ever passed to native code.
+		/// </summary>
+		private struct DeviceStatus
+		{
+			public int Code;
+
+			public byte State;
+
+			public byte Flags;
+
+			public uint Param1;
+
+			public uint Param2;
+		}
+
+		/// <summary>
+		/// This is the lock object for access to the handle and the status fields.
+		/// </summary>
+		private object _syncRoot;
+
+		private int _deviceId;
+
+		/// <summary>
+		/// This holds the native handle from NativeOpen or NativeOpenByDrive. It is pointer-sized,
+		/// so the same code works in 32- and 64-bit processes.
+		/// </summary>
+		private nint _handle;
+
+		private bool _isOpen;
+
+		private bool _isBusy;
+
+		private bool _isReady;
+
+		private object _state;
+
+		private DeviceUsb.DeviceStatus
+			_status;
+
+		/// <summary>
+		/// CharSet.Unicode marshals every string parameter as UTF-16 for all of these entry points.
+		/// The library path is relative, so the DLL is located through the process's DLL search
+		/// order rather than a fixed location.
+		/// </summary>
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetDevIDByDrv", CharSet = CharSet.Unicode)]
+		private static extern int NativeGetDeviceIdByDrive(string p0);
+
+		/// <summary>
+		/// A native handle returned here stays valid until it is passed to NativeClose. It should
+		/// be closed exactly once.
+		/// </summary>
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_Open", CharSet = CharSet.Unicode)]
+		private static extern nint NativeOpen(int p0);
+
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_OpenByDrv", CharSet = CharSet.Unicode)]
+		private static extern nint NativeOpenByDrive(string p0);
+
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_Close", CharSet = CharSet.Unicode)]
+		private static extern void NativeClose(nint p0);
+
+		/// <summary>
+		/// The StringBuilder's capacity is the buffer size the native call can write into. Callers
+		/// must size it before the call, because text beyond that capacity is not marshaled back.
+		/// </summary>
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetInfo", CharSet = CharSet.Unicode)]
+		private static extern int NativeGetInfo(nint p0, StringBuilder p1);
+
+		/// <summary>
+		/// This uses the same buffer rule as NativeGetInfo, but it takes a device number instead of
+		/// an open handle, so no open is needed first.
+		/// </summary>
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetInfoByID", CharSet = CharSet.Unicode)]
+		private static extern int NativeGetInfoById(int p0, StringBuilder p1);
+
+		/// <summary>
+		/// The handle must come from NativeOpen or NativeOpenByDrive. Each byte array is paired
+		/// with the int that follows it, which presumably gives its length. That length should not
+		/// exceed the array, since the native side sees only a raw pointer.
+		/// </summary>
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_Request", CharSet = CharSet.Unicode)]
+		private static extern int NativeRequest(nint p0, int p1, byte[] p2, int p3, byte[] p4, int p5);
+
+		/// <summary>
+		/// This returns only a count. Names and IDs are then read per index through
+		/// NativeGetDeviceName and NativeGetScanDeviceId, so the device list can change between
+		/// calls.
+		/// </summary>
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetAllDevice", CharSet = CharSet.Unicode)]
+		private static extern int NativeGetAllDevices();
+
+		/// <summary>
+		/// The marshaler treats a string return as a native buffer it owns, so it copies the text
+		/// and then frees that pointer with CoTaskMemFree. The native side must allocate the result
+		/// with the COM task allocator.
+		/// </summary>
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetDevName", CharSet = CharSet.Unicode)]
+		private static extern string NativeGetDeviceName(int p0);
+
+		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetScanDevID", CharSet = CharSet.Unicode)]
+		private static extern int NativeGetScanDeviceId(int p0);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DeviceUsb()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(string e)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(int e)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override int FIEMIPNEFNDNBBKEJBENEBGIPKPGOLPFICCN()
+		{
+			return default(int);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG()
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool IsConnected()
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool Reconnect()
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override void Close()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool INODIOKOCILFIDJJNJGKHMHDFFKPJGDGGECP()
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(int e, byte[] i, int o, byte[] @as, int by)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string[] GetAllDevices()
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static int GetScanDeviceId(int e)
+		{
+			return default(int);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string GetDeviceName(int e)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string GetDeviceName(object e)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF GetDeviceInfo(int e)
+		{
+			return default(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF GetDeviceInfo(object e)
+		{
+			return default(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private bool ReadStatus()
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override bool DAHCEKFIICMKNPJLMNIOCCGKBNKGOGACPJNM(byte e, int i)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SendCommand(byte e)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void BeginOperation()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void EndOperation()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ClearStatus()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void UpdateStatus()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int GetStatusCode()
+		{
+			return default(int);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public byte GetState()
+		{
+			return default(byte);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public byte GetFlags()
+		{
+			return default(byte);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public uint GetParam1()
+		{
+			return default(uint);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public uint GetParam2()
+		{
+			return default(uint);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ParseStatus(byte[] e)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ResetStatus()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void EnterLock()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ExitLock()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void CallNative()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool IsLibraryLoaded()
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool IsLibraryAvailable()
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void CallNative(object e)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool CallNative(nint e, nint i)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool CheckHandles(nint e, nint i)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool CallNative(int e)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object GetNativeObject(int e)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void CallNative(object e, int i, int o)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void CallNative(object e, int i, object o, int @as, int by)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object CallNative(object e, object i)
+		{
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool CompareNative(object e, object i)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF LookupDeviceInfo(int e)
+		{
+			return default(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool CallNative(object e, int i, object o, int @as, object by, int @do)
+		{
+			return default(bool);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object CallNative(object e, object i, object o, object @as)
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,27 @@
+namespace Downloader.Presentation
+{
+    using Downloader.Core;
+
+    /// <summary>
+    /// Pairs a location with its position in the managed location list.
+    /// </summary>
+    internal class LocationListItem
+    {
+        private Location location;
+        private System.Int32 index;
+
+        /// <summary>
+        /// The index is the location's position in that list.
+        /// </summary>
+        internal LocationListItem(Location location, System.Int32 index)
+            { }
+
+        internal Location Location
+            { get { return null; } set { } }
+
+        internal System.Int32 GetIndex()
+            { return 0; }
+        internal void SetIndex(System.Int32 value)
+            { }
+    }
+}
