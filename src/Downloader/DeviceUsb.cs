@@ -16,6 +16,7 @@ using System.Windows.Forms.Integration;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using System.Xml.Serialization;
+using DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF = Downloader.Core.DeviceRecord;
 
 namespace Downloader
 {

@@ -176,6 +176,18 @@ namespace Downloader
             Error = 43,
         }
 
+        public enum ChannelStep
+        {
+        }
+
+        public enum ChannelMode
+        {
+        }
+
+        public enum DeviceKind
+        {
+        }
+
         public struct CommandFrame
         {
             public int Command;

@@ -70,5 +70,9 @@ namespace FirmwareDownloader
 		public static bool ExportReport;
 
 		public static bool IsAdmin;
+
+		public enum DownloadMode
+		{
+		}
 	}
 }

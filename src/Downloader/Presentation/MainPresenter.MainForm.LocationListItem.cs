@@ -14,14 +14,14 @@ namespace Downloader.Presentation
         /// The index is the location's position in that list.
         /// </summary>
         internal LocationListItem(Location location, System.Int32 index)
-            { }
+            { this.location = location; this.index = index; }
 
         internal Location Location
-            { get { return null; } set { } }
+            { get { return location; } set { location = value; } }
 
         internal System.Int32 GetIndex()
-            { return 0; }
+            { return index; }
         internal void SetIndex(System.Int32 value)
-            { }
+            { index = value; }
     }
 }

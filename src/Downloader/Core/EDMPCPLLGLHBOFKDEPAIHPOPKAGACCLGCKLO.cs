@@ -1,0 +1,11 @@
+namespace Downloader.Core
+{
+    /// <summary>
+    /// The form that a register value is held in: one byte of an area, or an int value.
+    /// </summary>
+    public enum EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO
+    {
+        Byte,
+        Int
+    }
+}
