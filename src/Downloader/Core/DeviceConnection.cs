@@ -2,6 +2,8 @@ namespace Downloader.Core
 {
     using System;
     using System.Runtime.CompilerServices;
+    using System.Text.RegularExpressions;
+    using System.Web.Script.Serialization;
 
     public abstract partial class DeviceConnection
     {
@@ -22,10 +24,13 @@ namespace Downloader.Core
         protected static object SyncRoot = new object();
         private StatusInfo status;
         protected object Logger;
+        private int timeout;
+        private int retryCount;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DeviceConnection(GMNBKGBLCOGMFPKFKIAJDBJNGJHBNEPJIGOG owner)
         {
+            Client = owner;
         }
 
         /// <summary>
@@ -51,58 +56,65 @@ namespace Downloader.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Reset()
         {
+            Credentials = default(LoginInfo);
+            SessionId = Guid.Empty;
+            status = default(StatusInfo);
+            timeout = 0;
+            retryCount = 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetName()
         {
-            return null;
+            return Credentials.Name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetTimeout(int value)
         {
+            timeout = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetTimeout()
         {
-            return 0;
+            return timeout;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetRetryCount(int value)
         {
+            retryCount = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetRetryCount()
         {
-            return 0;
+            return retryCount;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsConnected()
         {
-            return true;
+            return Credentials.LoggedIn;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetLastError()
         {
-            return null;
+            return status.Message;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetErrorCode()
         {
-            return 0;
+            return status.Code;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Guid GetSessionId()
         {
-            return Guid.Empty;
+            return SessionId;
         }
 
         /// <summary>
@@ -112,31 +124,47 @@ namespace Downloader.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected T ReadObject<T>(string name, string value)
         {
-            return default(T);
+            try
+            {
+                return new JavaScriptSerializer().Deserialize<T>(value);
+            }
+            catch (Exception e)
+            {
+                status.Message = name + ": " + e.Message;
+                status.Code = -1;
+                return default(T);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected T ReadList<T>(string name, string value)
         {
-            return default(T);
+            return ReadObject<T>(name, value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected T ReadResult<T>(string name, string value)
         {
-            return default(T);
+            return ReadObject<T>(name, value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected int ParseCode(string text)
         {
-            return 0;
+            Match number = Regex.Match(text ?? "", @"-?\d+");
+            if (!number.Success || !int.TryParse(number.Value, out int value))
+            {
+                status.Message = "no number in: " + text;
+                status.Code = -1;
+                return 0;
+            }
+            return value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected int ParseCount(string text)
         {
-            return 0;
+            return ParseCode(text);
         }
 
         /// <summary>

@@ -15,11 +15,13 @@ namespace Downloader.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RegisterTable()
         {
+            entries = new List<RegisterTable.RegisterEntry>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()
         {
+            entries.Clear();
         }
 
         /// <summary>
@@ -28,12 +30,13 @@ namespace Downloader.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(string name, uint address, byte[] data, int length)
         {
+            entries.Add(new RegisterEntry(name, address, data, length, null));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetCount()
         {
-            return 0;
+            return entries.Count;
         }
 
         /// <summary>
@@ -43,6 +46,21 @@ namespace Downloader.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Read(ref int[] values, int index, string name, uint address, int length)
         {
+            RegisterEntry entry = Find(name);
+            long offset = (long)address - (entry == null ? 0 : entry.Address);
+            if (entry == null || offset < 0 || length < 0 || offset + length > entry.Length)
+            {
+                return false;
+            }
+            byte[] data = new byte[length];
+            Array.Copy((byte[])entry.Data, offset, data, 0, length);
+            int[] read = new int[length];
+            Convert(data, read, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Byte, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Int);
+            if (values == null || values.Length < index + length)
+            {
+                Array.Resize(ref values, index + length);
+            }
+            Array.Copy(read, 0, values, index, length);
             return true;
         }
 
@@ -53,6 +71,21 @@ namespace Downloader.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Convert(byte[] data, int[] values, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO source, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO target)
         {
+            if (source == target)
+            {
+                return;
+            }
+            for (int i = 0; i < Math.Min(data.Length, values.Length); i++)
+            {
+                if (source == EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Byte)
+                {
+                    values[i] = data[i];
+                }
+                else
+                {
+                    data[i] = (byte)values[i];
+                }
+            }
         }
 
         /// <summary>
@@ -61,7 +94,7 @@ namespace Downloader.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RegisterEntry Find(string name)
         {
-            return null;
+            return entries.Find(entry => (string)entry.Name == name);
         }
 
         /// <summary>
@@ -81,6 +114,11 @@ namespace Downloader.Core
             [MethodImpl(MethodImplOptions.NoInlining)]
             public RegisterEntry(string name, uint address, byte[] data, int length, object tag)
             {
+                Name = name;
+                Address = address;
+                Data = data;
+                Length = length;
+                Tag = tag;
             }
         }
     }
