@@ -63,6 +63,15 @@ namespace Downloader
 		private DeviceUsb.DeviceStatus
 			_status;
 
+		private const int StatusCommand = 0x10A;
+
+		/// <summary>
+		/// Code, State, Flags, Param1 and Param2 as the device sends them, little-endian.
+		/// </summary>
+		private const int StatusSize = 14;
+
+		private const int InfoSize = 256;
+
 		/// <summary>
 		/// CharSet.Unicode marshals every string parameter as UTF-16 for all of these entry points.
 		/// The library path is relative, so the DLL is located through the process's DLL search
@@ -128,182 +137,276 @@ namespace Downloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DeviceUsb()
 		{
+			_syncRoot = new object();
+			_deviceId = -1;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(string e)
 		{
-			return default(bool);
+			lock (_syncRoot)
+			{
+				_deviceId = NativeGetDeviceIdByDrive(e);
+				if (_deviceId < 0)
+				{
+					return false;
+				}
+				_handle = NativeOpenByDrive(e);
+				_isOpen = _handle != 0;
+				return _isOpen;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(int e)
 		{
-			return default(bool);
+			lock (_syncRoot)
+			{
+				_deviceId = e;
+				_handle = NativeOpen(e);
+				_isOpen = _handle != 0;
+				return _isOpen;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int FIEMIPNEFNDNBBKEJBENEBGIPKPGOLPFICCN()
 		{
-			return default(int);
+			return _deviceId;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG()
 		{
-			return default(bool);
+			return _isOpen;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool IsConnected()
 		{
-			return default(bool);
+			return ReadStatus();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Reconnect()
 		{
-			return default(bool);
+			Close();
+			return MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(_deviceId);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void Close()
 		{
+			lock (_syncRoot)
+			{
+				if (_isOpen)
+				{
+					NativeClose(_handle);
+					_handle = 0;
+					_isOpen = false;
+					_isReady = false;
+				}
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool INODIOKOCILFIDJJNJGKHMHDFFKPJGDGGECP()
 		{
-			return default(bool);
+			return _isReady;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(int e, byte[] i, int o, byte[] @as, int by)
 		{
-			return default(bool);
+			lock (_syncRoot)
+			{
+				return _isOpen && NativeRequest(_handle, e, i, o, @as, by) >= 0;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string[] GetAllDevices()
 		{
-			return null;
+			string[] names = new string[NativeGetAllDevices()];
+			for (int i = 0; i < names.Length; i++)
+			{
+				names[i] = NativeGetDeviceName(i);
+			}
+			return names;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetScanDeviceId(int e)
 		{
-			return default(int);
+			return NativeGetScanDeviceId(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetDeviceName(int e)
 		{
-			return null;
+			return NativeGetDeviceName(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetDeviceName(object e)
 		{
-			return null;
+			return (string)GetDeviceInfo(e)?.Name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF GetDeviceInfo(int e)
 		{
-			return default(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF);
+			StringBuilder text = new StringBuilder(InfoSize);
+			return NativeGetInfoById(e, text) < 0 ? null : ParseInfo(text.ToString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF GetDeviceInfo(object e)
 		{
-			return default(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF);
+			DeviceUsb device = e as DeviceUsb;
+			StringBuilder text = new StringBuilder(InfoSize);
+			if (device == null)
+			{
+				return null;
+			}
+			lock (device._syncRoot)
+			{
+				return !device._isOpen || NativeGetInfo(device._handle, text) < 0 ? null : ParseInfo(text.ToString());
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool ReadStatus()
 		{
-			return default(bool);
+			byte[] answer = new byte[StatusSize];
+			lock (_syncRoot)
+			{
+				if (!_isOpen || NativeRequest(_handle, StatusCommand, null, 0, answer, answer.Length) < StatusSize)
+				{
+					return false;
+				}
+				ParseStatus(answer);
+				_isReady = true;
+				return true;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool DAHCEKFIICMKNPJLMNIOCCGKBNKGOGACPJNM(byte e, int i)
 		{
-			return default(bool);
+			return DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(e, BitConverter.GetBytes(i), 4, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SendCommand(byte e)
 		{
+			DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(e, null, 0, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void BeginOperation()
 		{
+			EnterLock();
+			_isBusy = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EndOperation()
 		{
+			_isBusy = false;
+			ExitLock();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ClearStatus()
 		{
+			_status = default(DeviceUsb.DeviceStatus);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateStatus()
 		{
+			ReadStatus();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int GetStatusCode()
 		{
-			return default(int);
+			return _status.Code;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public byte GetState()
 		{
-			return default(byte);
+			return _status.State;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public byte GetFlags()
 		{
-			return default(byte);
+			return _status.Flags;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public uint GetParam1()
 		{
-			return default(uint);
+			return _status.Param1;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public uint GetParam2()
 		{
-			return default(uint);
+			return _status.Param2;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ParseStatus(byte[] e)
 		{
+			if (e == null || e.Length < StatusSize)
+			{
+				return;
+			}
+			_status.Code = BitConverter.ToInt32(e, 0);
+			_status.State = e[4];
+			_status.Flags = e[5];
+			_status.Param1 = BitConverter.ToUInt32(e, 6);
+			_status.Param2 = BitConverter.ToUInt32(e, 10);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ResetStatus()
 		{
+			ClearStatus();
+			_isReady = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EnterLock()
 		{
+			System.Threading.Monitor.Enter(_syncRoot);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ExitLock()
 		{
+			System.Threading.Monitor.Exit(_syncRoot);
+		}
+
+		/// <summary>
+		/// The device's info text is a list of Key=Value pairs separated by ';', one per record field.
+		/// </summary>
+		private static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF ParseInfo(string text)
+		{
+			DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF record = new DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF();
+			foreach (string pair in text.Split(';'))
+			{
+				string[] parts = pair.Split(new[] { '=' }, 2);
+				if (parts.Length == 2)
+				{
+					typeof(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF).GetField(parts[0])?.SetValue(record, parts[1]);
+				}
+			}
+			return record;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

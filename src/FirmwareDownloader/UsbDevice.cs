@@ -40,6 +40,29 @@ namespace FirmwareDownloader
 
 		private RequestHeader request;
 
+		private const int CommandReset = 0x101;
+
+		private const int CommandReboot = 0x102;
+
+		private const int CommandStart = 0x103;
+
+		private const int CommandStop = 0x104;
+
+		private const int CommandEnterUpgrade = 0x105;
+
+		private const int CommandExitUpgrade = 0x106;
+
+		private const int CommandBind = 0x107;
+
+		private const int CommandWrite = 0x108;
+
+		private const int CommandRead = 0x109;
+
+		/// <summary>
+		/// The most bytes that one request carries.
+		/// </summary>
+		private const int BlockSize = 64;
+
 		/// <summary>
 		/// The path is resolved relative to the process's DLL search location, so a "dlls" folder
 		/// must sit beside the executable. Unicode charset means strings are marshalled as UTF-16.
@@ -90,30 +113,50 @@ namespace FirmwareDownloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Open(string driver)
 		{
-			return true;
+			driverName = driver;
+			deviceId = deviceUsb_GetDevIDByDrv(driver);
+			if (deviceId < 0)
+			{
+				return false;
+			}
+			handle = deviceUsb_OpenByDrv(driver);
+			return IsOpen();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Open(int id)
 		{
-			return true;
+			deviceId = id;
+			handle = deviceUsb_Open(id);
+			return IsOpen();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool IsOpen()
 		{
-			return true;
+			return handle != IntPtr.Zero;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Close()
 		{
+			if (IsOpen())
+			{
+				deviceUsb_Close(handle);
+				handle = IntPtr.Zero;
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool Request(int command, byte[] input, int inputLength, byte[] output, int outputLength)
 		{
-			return true;
+			if (!IsOpen())
+			{
+				lastResult = -1;
+				return false;
+			}
+			lastResult = deviceUsb_Request(handle, command, input, inputLength, output, outputLength);
+			return lastResult >= 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -129,11 +172,14 @@ namespace FirmwareDownloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearRequest()
 		{
+			dg_clear();
+			request = default(RequestHeader);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetTimeout(int milliseconds)
 		{
+			timeout = milliseconds;
 		}
 
 		/// <summary>
@@ -142,37 +188,51 @@ namespace FirmwareDownloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Binding(byte[] bondkey)
 		{
-			return true;
+			return Request(CommandBind, bondkey, bondkey.Length, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Reset()
 		{
+			Request(CommandReset, null, 0, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Reboot()
 		{
+			Request(CommandReboot, null, 0, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void WriteData(byte[] data)
 		{
+			for (int offset = 0; offset < data.Length; offset += BlockSize)
+			{
+				byte[] block = new byte[Math.Min(BlockSize, data.Length - offset)];
+				Array.Copy(data, offset, block, 0, block.Length);
+				if (WriteBlock(block, block.Length) < block.Length)
+				{
+					return;
+				}
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Start()
 		{
+			Request(CommandStart, null, 0, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Stop()
 		{
+			Request(CommandStop, null, 0, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EnterUpgrade()
 		{
+			Request(CommandEnterUpgrade, null, 0, null, 0);
 		}
 
 		/// <summary>
@@ -181,35 +241,47 @@ namespace FirmwareDownloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SendCommand(byte[] data, byte command)
 		{
+			if (!IsOpen())
+			{
+				return;
+			}
+			ClearRequest();
+			if (dg_set_req(ref request, data, command, data.Length, 0, 0) == 0 && dg_set_reqsta(ref request, data, data.Length) == 0)
+			{
+				Request(request.Command, data, request.Length, null, 0);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ExitUpgrade()
 		{
+			Request(CommandExitUpgrade, null, 0, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int GetChipId()
 		{
-			return 0;
+			byte[] buffer = new byte[8];
+			return ReadBlock(buffer, buffer.Length) == buffer.Length ? BitConverter.ToInt32(buffer, 0) : 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int GetChipVersion()
 		{
-			return 0;
+			byte[] buffer = new byte[8];
+			return ReadBlock(buffer, buffer.Length) == buffer.Length ? BitConverter.ToInt32(buffer, 4) : 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int ReadBlock(byte[] buffer, int length)
 		{
-			return 0;
+			return Request(CommandRead, null, 0, buffer, length) ? lastResult : 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int WriteBlock(byte[] buffer, int length)
 		{
-			return 0;
+			return Request(CommandWrite, buffer, length, null, 0) ? lastResult : 0;
 		}
 	}
 }
