@@ -47,13 +47,12 @@ namespace Downloader.Core
         public bool Read(ref int[] values, int index, string name, uint address, int length)
         {
             RegisterEntry entry = Find(name);
-            long offset = (long)address - (entry == null ? 0 : entry.Address);
-            if (entry == null || offset < 0 || length < 0 || offset + length > entry.Length)
+            if (entry == null || address < entry.Address || length < 0 || (long)address - entry.Address + length > entry.Length)
             {
                 return false;
             }
             byte[] data = new byte[length];
-            Array.Copy((byte[])entry.Data, offset, data, 0, length);
+            Array.Copy((byte[])entry.Data, address - entry.Address, data, 0, length);
             int[] read = new int[length];
             Convert(data, read, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Byte, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Int);
             if (values == null || values.Length < index + length)
