@@ -56,7 +56,7 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
         void SetShowCmd(uint showCmd);
         
         void GetIconLocation(
-                    [OutAttribute()] [MarshalAsAttribute(UnmanagedType.LPWStr)] out StringBuilder iconPath, 
+                    [OutAttribute()] [MarshalAsAttribute(UnmanagedType.LPWStr)] StringBuilder iconPath, 
                     int maxIconPath, 
                     out int iconIndex);
         
