@@ -16,11 +16,11 @@ using System.Windows.Forms.Integration;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using System.Xml.Serialization;
-using DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF = Downloader.Core.DeviceRecord;
+using Downloader.Core;
 
 namespace Downloader
 {
-	public class DeviceUsb : KEEFCNFJAGEKJBECMFBMANGEOABJCNFLMJAD
+	public class DeviceUsb : DeviceSession
 	{
 		/// <summary>
 		/// Structs use sequential layout by default. Field order therefore matters if this struct
@@ -142,41 +142,41 @@ namespace Downloader
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override bool MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(string e)
+		public override bool Open(string drive)
 		{
 			lock (_syncRoot)
 			{
-				_deviceId = NativeGetDeviceIdByDrive(e);
+				_deviceId = NativeGetDeviceIdByDrive(drive);
 				if (_deviceId < 0)
 				{
 					return false;
 				}
-				_handle = NativeOpenByDrive(e);
+				_handle = NativeOpenByDrive(drive);
 				_isOpen = _handle != 0;
 				return _isOpen;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override bool MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(int e)
+		public override bool Open(int id)
 		{
 			lock (_syncRoot)
 			{
-				_deviceId = e;
-				_handle = NativeOpen(e);
+				_deviceId = id;
+				_handle = NativeOpen(id);
 				_isOpen = _handle != 0;
 				return _isOpen;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override int FIEMIPNEFNDNBBKEJBENEBGIPKPGOLPFICCN()
+		public override int GetDeviceId()
 		{
 			return _deviceId;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override bool LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG()
+		public override bool IsOpen()
 		{
 			return _isOpen;
 		}
@@ -191,7 +191,7 @@ namespace Downloader
 		public bool Reconnect()
 		{
 			Close();
-			return MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(_deviceId);
+			return Open(_deviceId);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -210,17 +210,17 @@ namespace Downloader
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override bool INODIOKOCILFIDJJNJGKHMHDFFKPJGDGGECP()
+		public override bool IsReady()
 		{
 			return _isReady;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override bool DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(int e, byte[] i, int o, byte[] @as, int by)
+		public override bool Request(int command, byte[] input, int inputLength, byte[] output, int outputLength)
 		{
 			lock (_syncRoot)
 			{
-				return _isOpen && NativeRequest(_handle, e, i, o, @as, by) >= 0;
+				return _isOpen && NativeRequest(_handle, command, input, inputLength, output, outputLength) >= 0;
 			}
 		}
 
@@ -236,42 +236,42 @@ namespace Downloader
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static int GetScanDeviceId(int e)
+		public static int GetScanDeviceId(int index)
 		{
-			return NativeGetScanDeviceId(e);
+			return NativeGetScanDeviceId(index);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string GetDeviceName(int e)
+		public static string GetDeviceName(int index)
 		{
-			return NativeGetDeviceName(e);
+			return NativeGetDeviceName(index);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string GetDeviceName(object e)
+		public static string GetDeviceName(object device)
 		{
-			return (string)GetDeviceInfo(e)?.Name;
+			return (string)GetDeviceInfo(device)?.Name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF GetDeviceInfo(int e)
+		public static DeviceRecord GetDeviceInfo(int id)
 		{
 			StringBuilder text = new StringBuilder(InfoSize);
-			return NativeGetInfoById(e, text) < 0 ? null : ParseInfo(text.ToString());
+			return NativeGetInfoById(id, text) < 0 ? null : ParseInfo(text.ToString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF GetDeviceInfo(object e)
+		public static DeviceRecord GetDeviceInfo(object device)
 		{
-			DeviceUsb device = e as DeviceUsb;
+			DeviceUsb usb = device as DeviceUsb;
 			StringBuilder text = new StringBuilder(InfoSize);
-			if (device == null)
+			if (usb == null)
 			{
 				return null;
 			}
-			lock (device._syncRoot)
+			lock (usb._syncRoot)
 			{
-				return !device._isOpen || NativeGetInfo(device._handle, text) < 0 ? null : ParseInfo(text.ToString());
+				return !usb._isOpen || NativeGetInfo(usb._handle, text) < 0 ? null : ParseInfo(text.ToString());
 			}
 		}
 
@@ -292,15 +292,15 @@ namespace Downloader
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override bool DAHCEKFIICMKNPJLMNIOCCGKBNKGOGACPJNM(byte e, int i)
+		public override bool SendCommand(byte command, int value)
 		{
-			return DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(e, BitConverter.GetBytes(i), 4, null, 0);
+			return Request(command, BitConverter.GetBytes(value), 4, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void SendCommand(byte e)
+		public void SendCommand(byte command)
 		{
-			DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(e, null, 0, null, 0);
+			Request(command, null, 0, null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -320,7 +320,7 @@ namespace Downloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ClearStatus()
 		{
-			_status = default(DeviceUsb.DeviceStatus);
+			_status = default(DeviceStatus);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -360,17 +360,17 @@ namespace Downloader
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void ParseStatus(byte[] e)
+		public void ParseStatus(byte[] data)
 		{
-			if (e == null || e.Length < StatusSize)
+			if (data == null || data.Length < StatusSize)
 			{
 				return;
 			}
-			_status.Code = BitConverter.ToInt32(e, 0);
-			_status.State = e[4];
-			_status.Flags = e[5];
-			_status.Param1 = BitConverter.ToUInt32(e, 6);
-			_status.Param2 = BitConverter.ToUInt32(e, 10);
+			_status.Code = BitConverter.ToInt32(data, 0);
+			_status.State = data[4];
+			_status.Flags = data[5];
+			_status.Param1 = BitConverter.ToUInt32(data, 6);
+			_status.Param2 = BitConverter.ToUInt32(data, 10);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -395,15 +395,15 @@ namespace Downloader
 		/// <summary>
 		/// The device's info text is a list of Key=Value pairs separated by ';', one per record field.
 		/// </summary>
-		private static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF ParseInfo(string text)
+		private static DeviceRecord ParseInfo(string text)
 		{
-			DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF record = new DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF();
+			DeviceRecord record = new DeviceRecord();
 			foreach (string pair in text.Split(';'))
 			{
 				string[] parts = pair.Split(new[] { '=' }, 2);
 				if (parts.Length == 2)
 				{
-					typeof(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF).GetField(parts[0])?.SetValue(record, parts[1]);
+					typeof(DeviceRecord).GetField(parts[0])?.SetValue(record, parts[1]);
 				}
 			}
 			return record;
@@ -478,9 +478,9 @@ namespace Downloader
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF LookupDeviceInfo(int e)
+		internal static DeviceRecord LookupDeviceInfo(int e)
 		{
-			return default(DGJABKFGNPDKMLJLLLMMEAAPPGEBKFEBILAF);
+			return default(DeviceRecord);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

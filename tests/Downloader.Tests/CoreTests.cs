@@ -49,10 +49,10 @@ namespace Downloader.Tests
         public void ConvertGoesBothWays()
         {
             byte[] data = new byte[3];
-            table.Convert(data, new[] { 5, 6, 255 }, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Int, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Byte);
+            table.Convert(data, new[] { 5, 6, 255 }, RegisterFormat.Int, RegisterFormat.Byte);
             Assert.Equal(new byte[] { 5, 6, 255 }, data);
             int[] values = new int[2];
-            table.Convert(data, values, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Byte, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Int);
+            table.Convert(data, values, RegisterFormat.Byte, RegisterFormat.Int);
             Assert.Equal(new[] { 5, 6 }, values);
         }
     }
@@ -61,7 +61,7 @@ namespace Downloader.Tests
     {
         private class Connection : DeviceConnection
         {
-            public Connection() : base(new GMNBKGBLCOGMFPKFKIAJDBJNGJHBNEPJIGOG()) { }
+            public Connection() : base(new ConnectionOwner()) { }
             public override void Login(string name, string pass)
             {
                 Credentials = new LoginInfo { Name = name, Password = pass, LoggedIn = true };
@@ -71,7 +71,7 @@ namespace Downloader.Tests
             public override void Disconnect() { }
             public override void AddItem(ref object target, string name, uint address, int length, object tag) { }
             public override void RemoveItem(ref object target, object item) { }
-            public override void SetValue(ref object p0, byte[] p1, int[] p2, object p3, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO p4, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO p5) { }
+            public override void SetValue(ref object p0, byte[] p1, int[] p2, object p3, RegisterFormat p4, RegisterFormat p5) { }
             public override bool Read(ref int[] values, int index, string name, uint address, int length) => false;
             public override void Write(object item) { }
             public T Result<T>(string name, string value) => ReadResult<T>(name, value);

@@ -24,19 +24,19 @@ namespace Downloader.Tests
         [Fact]
         public void SessionOpensByDriveOrIdAndReconnects()
         {
-            Assert.True(device.MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB("USB1"));
-            Assert.Equal(9, device.FIEMIPNEFNDNBBKEJBENEBGIPKPGOLPFICCN());
-            Assert.True(device.LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG());
+            Assert.True(device.Open("USB1"));
+            Assert.Equal(9, device.GetDeviceId());
+            Assert.True(device.IsOpen());
             Assert.Equal("Board B", DeviceUsb.GetDeviceName((object)device));
             Assert.True(device.IsConnected());
-            Assert.True(device.INODIOKOCILFIDJJNJGKHMHDFFKPJGDGGECP());
+            Assert.True(device.IsReady());
             Assert.True(device.Reconnect());
-            Assert.Equal(9, device.FIEMIPNEFNDNBBKEJBENEBGIPKPGOLPFICCN());
+            Assert.Equal(9, device.GetDeviceId());
             device.Close();
             device.Close();
-            Assert.False(device.LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG());
+            Assert.False(device.IsOpen());
             Assert.False(device.IsConnected());
-            Assert.True(device.MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(7));
+            Assert.True(device.Open(7));
             Assert.Equal("Board A", DeviceUsb.GetDeviceName((object)device));
             device.Close();
         }
@@ -44,23 +44,23 @@ namespace Downloader.Tests
         [Fact]
         public void UnknownDriveOrIdDoesNotOpen()
         {
-            Assert.False(device.MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB("USB7"));
-            Assert.False(device.MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(3));
-            Assert.False(device.LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG());
+            Assert.False(device.Open("USB7"));
+            Assert.False(device.Open(3));
+            Assert.False(device.IsOpen());
             Assert.Null(DeviceUsb.GetDeviceInfo((object)device));
         }
 
         [Fact]
         public void RequestsAreAnsweredAndTheStatusLandsInTheFields()
         {
-            device.MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB("USB0");
+            device.Open("USB0");
             byte[] answer = new byte[8];
-            Assert.True(device.DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(0x109, null, 0, answer, 8));
+            Assert.True(device.Request(0x109, null, 0, answer, 8));
             Assert.Equal(new byte[] { 0x78, 0x56, 0x34, 0x12, 3, 0, 0, 0 }, answer);
-            Assert.True(device.DAHCEKFIICMKNPJLMNIOCCGKBNKGOGACPJNM(0x30, 0x01020304));
+            Assert.True(device.SendCommand(0x30, 0x01020304));
             device.SendCommand(0x31);
-            Assert.True(device.DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(0x103, null, 0, null, 0));
-            Assert.False(device.DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(0x107, new byte[] { 1 }, 1, null, 0));
+            Assert.True(device.Request(0x103, null, 0, null, 0));
+            Assert.False(device.Request(0x107, new byte[] { 1 }, 1, null, 0));
             device.UpdateStatus();
             Assert.Equal(-1, device.GetStatusCode());
             Assert.Equal(3, device.GetState());
@@ -72,21 +72,21 @@ namespace Downloader.Tests
             device.ClearStatus();
             Assert.Equal(0u, device.GetParam2());
             device.ResetStatus();
-            Assert.False(device.INODIOKOCILFIDJJNJGKHMHDFFKPJGDGGECP());
+            Assert.False(device.IsReady());
             device.Close();
         }
 
         [Fact]
         public void ClosedDeviceAndShortStatusChangeNothing()
         {
-            device.MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(9);
+            device.Open(9);
             device.ParseStatus(new byte[] { 7, 0, 0, 0, 1, 1, 9, 0, 0, 0, 9, 0, 0, 0 });
             device.ParseStatus(new byte[] { 1, 2, 3 });
             Assert.Equal(7, device.GetStatusCode());
             Assert.Equal(9u, device.GetParam2());
             device.Close();
-            Assert.False(device.DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(0x103, null, 0, null, 0));
-            Assert.False(device.DAHCEKFIICMKNPJLMNIOCCGKBNKGOGACPJNM(0x30, 1));
+            Assert.False(device.Request(0x103, null, 0, null, 0));
+            Assert.False(device.SendCommand(0x30, 1));
             device.SendCommand(0x31);
             device.UpdateStatus();
             Assert.Equal(7, device.GetStatusCode());
@@ -96,9 +96,9 @@ namespace Downloader.Tests
         [Fact]
         public void OneOperationAtATime()
         {
-            device.MIJIMKOONHJDAPPPIFNIMLPBNAMLCFKEGOJB(7);
+            device.Open(7);
             device.BeginOperation();
-            Task<bool> other = Task.Run(() => device.DDGGEPOKDLCMDLIGDALJDPPOHFKJEGBBPKEG(0x103, null, 0, null, 0));
+            Task<bool> other = Task.Run(() => device.Request(0x103, null, 0, null, 0));
             Assert.False(other.Wait(300));
             device.EndOperation();
             Assert.True(other.Wait(5000) && other.Result);
@@ -106,10 +106,10 @@ namespace Downloader.Tests
             device.EnterLock();
             Task closing = Task.Run(() => device.Close());
             Assert.False(closing.Wait(300));
-            Assert.True(device.LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG());
+            Assert.True(device.IsOpen());
             device.ExitLock();
             Assert.True(closing.Wait(5000));
-            Assert.False(device.LMHFHMDADGHGLKPFHHJIONJKDIAHKKIJACJG());
+            Assert.False(device.IsOpen());
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Downloader.Core
         private int retryCount;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DeviceConnection(GMNBKGBLCOGMFPKFKIAJDBJNGJHBNEPJIGOG owner)
+        public DeviceConnection(ConnectionOwner owner)
         {
             Client = owner;
         }
@@ -49,7 +49,7 @@ namespace Downloader.Core
         /// <summary>
         /// The last two arguments mirror the source and target forms used by RegisterTable.Convert.
         /// </summary>
-        public abstract void SetValue(ref object p0, byte[] p1, int[] p2, object p3, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO p4, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO p5);
+        public abstract void SetValue(ref object p0, byte[] p1, int[] p2, object p3, RegisterFormat p4, RegisterFormat p5);
         public abstract bool Read(ref int[] values, int index, string name, uint address, int length);
         public abstract void Write(object item);
 

@@ -54,7 +54,7 @@ namespace Downloader.Core
             byte[] data = new byte[length];
             Array.Copy((byte[])entry.Data, address - entry.Address, data, 0, length);
             int[] read = new int[length];
-            Convert(data, read, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Byte, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Int);
+            Convert(data, read, RegisterFormat.Byte, RegisterFormat.Int);
             if (values == null || values.Length < index + length)
             {
                 Array.Resize(ref values, index + length);
@@ -64,11 +64,11 @@ namespace Downloader.Core
         }
 
         /// <summary>
-        /// The two EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO arguments give the source and target forms
+        /// The two RegisterFormat arguments give the source and target forms
         /// for the conversion between data and values.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Convert(byte[] data, int[] values, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO source, EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO target)
+        public void Convert(byte[] data, int[] values, RegisterFormat source, RegisterFormat target)
         {
             if (source == target)
             {
@@ -76,7 +76,7 @@ namespace Downloader.Core
             }
             for (int i = 0; i < Math.Min(data.Length, values.Length); i++)
             {
-                if (source == EDMPCPLLGLHBOFKDEPAIHPOPKAGACCLGCKLO.Byte)
+                if (source == RegisterFormat.Byte)
                 {
                     values[i] = data[i];
                 }

@@ -3,7 +3,7 @@ namespace Downloader.Core
     /// <summary>
     /// The owner that a DeviceConnection is created for.
     /// </summary>
-    public class GMNBKGBLCOGMFPKFKIAJDBJNGJHBNEPJIGOG
+    public class ConnectionOwner
     {
     }
 }
