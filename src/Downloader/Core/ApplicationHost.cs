@@ -1,6 +1,6 @@
 namespace Downloader.Core
 {
-    using AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM;
+    using Taskbar;
     using Downloader.Presentation;
     using System;
     using System.Collections.Generic;

@@ -1,16 +1,16 @@
-namespace AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP
+namespace Interop
 {
 	/// <summary>
 	/// The result code that the COM methods return.
 	/// </summary>
-	internal enum BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA
+	internal enum HResult
 	{
 	}
 
 	/// <summary>
 	/// The property value handed to a condition.
 	/// </summary>
-	internal class ADDLCHGFENFPKHFGGMNOOHMNCEMEBKJNDHNM
+	internal class PropVariant
 	{
 	}
 }

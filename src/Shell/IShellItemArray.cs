@@ -1,10 +1,10 @@
-namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
+namespace Shell {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP;
-    using PropertyKey = NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH.HBJAJCMBKIKGOOEJAOLILEBCPJBINLKPCBKN;
-    using SFGAOF = GNEMKPCPBIJNIPAMIEBNCAIIKODKLJOMLBFM.FOKEGHPOEJBOKJCFPGGCINHMLHPGNNHJLNNM;
-    using SFGAO = GNEMKPCPBIJNIPAMIEBNCAIIKODKLJOMLBFM.DLMOCOGLBGKKJMGAJNIMPIBKDACPOOGLOMPG;
+    using Interop;
+    using PropertySystem;
+    using SFGAOF = Native.ShellItemAttributeOptions;
+    using SFGAO = Native.ShellFileGetAttributesOptions;
 
     /// <summary>
     /// Every method returns the native result as-is instead of throwing, so results must be
@@ -16,35 +16,35 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
     internal interface IShellItemArray {
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA BindToHandler([In()] [MarshalAs(UnmanagedType.Interface)] System.IntPtr pbc, [In()] ref System.Guid rbhid, [In()] ref System.Guid riid, out System.IntPtr ppvOut);
+        HResult BindToHandler([In()] [MarshalAs(UnmanagedType.Interface)] System.IntPtr pbc, [In()] ref System.Guid rbhid, [In()] ref System.Guid riid, out System.IntPtr ppvOut);
         
         /// <summary>
         /// riid chooses the interface placed in ppv. It comes back as a raw pointer that the caller
         /// must release.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA GetPropertyStore([In()] System.Int32 Flags, [In()] ref System.Guid riid, out System.IntPtr ppv);
+        HResult GetPropertyStore([In()] System.Int32 Flags, [In()] ref System.Guid riid, out System.IntPtr ppv);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA GetPropertyDescriptionList([In()] ref PropertyKey keyType, [In()] ref System.Guid riid, out System.IntPtr ppv);
+        HResult GetPropertyDescriptionList([In()] ref PropertyKey keyType, [In()] ref System.Guid riid, out System.IntPtr ppv);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA GetAttributes([In()] SFGAOF dwAttribFlags, [In()] SFGAO sfgaoMask, out SFGAO psfgaoAttribs);
+        HResult GetAttributes([In()] SFGAOF dwAttribFlags, [In()] SFGAO sfgaoMask, out SFGAO psfgaoAttribs);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA GetCount(out System.UInt32 pdwNumItems);
+        HResult GetCount(out System.UInt32 pdwNumItems);
         
         /// <summary>
         /// Valid indices run from 0 to one less than the GetCount result. With an empty array, no
         /// index is valid.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA GetItemAt([In()] uint dwIndex, [MarshalAs(UnmanagedType.Interface)] out NMGJIFBJILNPGDAOOJNHOGKNIOIDMHLJDAFM ppsi);
+        HResult GetItemAt([In()] uint dwIndex, [MarshalAs(UnmanagedType.Interface)] out IShellItem ppsi);
         
         /// <summary>
         /// The enumerator arrives as a raw pointer, and the caller owns that reference.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA EnumItems([MarshalAs(UnmanagedType.Interface)] out System.IntPtr ppenumShellItems);
+        HResult EnumItems([MarshalAs(UnmanagedType.Interface)] out System.IntPtr ppenumShellItems);
     }
 }

@@ -1,4 +1,4 @@
-namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
+namespace Shell {
     using System.Runtime.InteropServices;
     using System.Text;
     

@@ -1,4 +1,4 @@
-namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
+namespace Shell {
     using System;
     using System.IO;
     using System.Windows.Media.Imaging;
@@ -11,7 +11,7 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
     /// </summary>
     internal struct FolderProperties {
         internal string name;
-        internal BBDPHMMKLAECPJJIDIJMPFCJCEAHNCCBMKNL category;
+        internal FolderCategory category;
         internal string canonicalName;
         internal string description;
         internal System.Guid parentId;
@@ -24,14 +24,14 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
         internal string localizedNameResourceId;
         internal string iconResourceId;
         internal System.Windows.Media.Imaging.BitmapSource icon;
-        internal PGEHBALNENHHNKDHAOGBNIBEHIHNDAJMICHN definitionOptions;
+        internal DefinitionOptions definitionOptions;
         internal System.IO.FileAttributes fileAttributes;
         internal System.Guid folderTypeId;
         internal string folderType;
         internal System.Guid folderId;
         internal string path;
         internal bool pathExists;
-        internal FFHEOIBBKDJOAFEGKDJJIBCMNAMKNIIFPFLD redirection;
+        internal RedirectionCapability redirection;
         internal string security;
     }
 }

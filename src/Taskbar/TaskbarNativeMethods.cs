@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH;
+using PropertySystem;
 
-namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
+namespace Taskbar
 {
 	/// <summary>
 	/// Native entry points for the process taskbar identity, recent documents and window property
@@ -24,7 +24,7 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		internal static extern void GetCurrentProcessExplicitAppUserModelID([MarshalAs(UnmanagedType.LPWStr)] out string AppId);
 
 		[DllImport("shell32.dll", EntryPoint = "SHAddToRecentDocs")]
-		internal static extern void SHAddToRecentDocs(BAJMMOKOHAAHBEEBJKMNJDHHGHBDHFIHFFIF uType, [MarshalAs(UnmanagedType.LPWStr)] string pvItem);
+		internal static extern void SHAddToRecentDocs(ShellAddToRecentDocs uType, [MarshalAs(UnmanagedType.LPWStr)] string pvItem);
 
 		/// <summary>
 		/// SetLastError lets a zero return, which signals failure, be followed by
@@ -34,7 +34,7 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		internal static extern uint RegisterWindowMessage([MarshalAs(UnmanagedType.LPWStr)] string lpProperty);
 
 		[DllImport("shell32.dll", EntryPoint = "SHGetPropertyStoreForWindow")]
-		public static extern int SHGetPropertyStoreForWindow(IntPtr hwnd, ref Guid riid, [MarshalAs(UnmanagedType.Interface)] out MIEMMKMABFKMPADHLHFFJGCBPKANDLMOPGDC ppv);
+		public static extern int SHGetPropertyStoreForWindow(IntPtr hwnd, ref Guid riid, [MarshalAs(UnmanagedType.Interface)] out IPropertyStore ppv);
 
 		internal static class TaskbarGuids
 		{
@@ -67,16 +67,16 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetWindowProperty(IntPtr windowHandle, HBJAJCMBKIKGOOEJAOLILEBCPJBINLKPCBKN propertyKey, object value)
+		internal static void SetWindowProperty(IntPtr windowHandle, PropertyKey propertyKey, object value)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static MIEMMKMABFKMPADHLHFFJGCBPKANDLMOPGDC GetWindowPropertyStore(IntPtr windowHandle)
+		internal static IPropertyStore GetWindowPropertyStore(IntPtr windowHandle)
 		{
 			// The interface id goes by ref because the native function takes a pointer to the
 			// GUID.
-			int hr = SHGetPropertyStoreForWindow(windowHandle, ref TaskbarGuids.PropertyStoreId, out MIEMMKMABFKMPADHLHFFJGCBPKANDLMOPGDC ppv);
+			SHGetPropertyStoreForWindow(windowHandle, ref TaskbarGuids.PropertyStoreId, out IPropertyStore ppv);
 			return ppv;
 		}
 

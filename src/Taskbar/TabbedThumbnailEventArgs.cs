@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows;
 
-namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
+namespace Taskbar
 {
 	/// <summary>
 	/// Carries either a window handle or a UI element for a thumbnail event; each constructor sets

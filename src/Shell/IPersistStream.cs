@@ -1,10 +1,10 @@
-namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
+namespace Shell {
     using System;
     using System.Security;
     using System.Security.Permissions;
     using System.Runtime.InteropServices.ComTypes;
     using System.Windows.Forms;
-    using AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP;
+    using Interop;
     
     
     /// <summary>
@@ -20,22 +20,22 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
         void GetClassID(out System.Guid classId);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA IsDirty();
+        HResult IsDirty();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA Load([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream stm);
+        HResult Load([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream stm);
         
         /// <summary>
         /// clearDirty travels as a four-byte Win32 BOOL. Passing true asks the object to reset its
         /// dirty state once the save succeeds.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA Save([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream stm, bool clearDirty);
+        HResult Save([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] System.Runtime.InteropServices.ComTypes.IStream stm, bool clearDirty);
         
         /// <summary>
         /// size is a byte count, giving an upper bound on what Save would write.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA GetSizeMax(out ulong size);
+        HResult GetSizeMax(out ulong size);
     }
 }

@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP;
-using AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM;
-using AKLBHJEHGFBAEOKLNHANDCNHMLPBNMBGKPIG;
-using NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM;
-using NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.GNEMKPCPBIJNIPAMIEBNCAIIKODKLJOMLBFM;
+using Interop;
+using Taskbar;
+using Dialogs;
+using Shell;
+using Shell.Native;
 using AHLIDEGJABMCHHAOEJBCENCFEOMLMHPDOJJI;
 
 internal class RuntimeInitializer
@@ -19,7 +19,7 @@ internal class RuntimeInitializer
 		AHLIDEGJABMCHHAOEJBCENCFEOMLMHPDOJJI.FHGKMEODNFJFBOOAPDAJBBOGACANNFCGHDOF.JCCIDJNEMHIKHHNIEOPIIBODGFKMAGEPFCNN();
 	}
 }
-namespace AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP
+namespace Interop
 {
 	/// <summary>
 	/// Only the value the program uses is declared. The number must match the one the system sends
@@ -30,7 +30,7 @@ namespace AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP
 		MouseLeave = 675
 	}
 }
-namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
+namespace Taskbar
 {
 	/// <summary>
 	/// Sequential layout keeps the fields in the order the shell reads them. With CharSet.Auto the
@@ -64,7 +64,7 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		internal string Tip;
 
 		[MarshalAs(UnmanagedType.U4)]
-		internal HOOEBINNDMGOGEMDHHCENHIANJPLCAFONGEB Flags;
+		internal ThumbButtonOptions Flags;
 	}
 	internal enum ShellItemKind
 	{
@@ -137,10 +137,10 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		/// The button count must not exceed the length of the array.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP.BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA ThumbBarAddButtons(nint hwnd, uint buttonCount, [MarshalAs(UnmanagedType.LPArray)] ThumbButton[] buttons);
+		HResult ThumbBarAddButtons(nint hwnd, uint buttonCount, [MarshalAs(UnmanagedType.LPArray)] ThumbButton[] buttons);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP.BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA ThumbBarUpdateButtons(nint hwnd, uint buttonCount, [MarshalAs(UnmanagedType.LPArray)] ThumbButton[] buttons);
+		HResult ThumbBarUpdateButtons(nint hwnd, uint buttonCount, [MarshalAs(UnmanagedType.LPArray)] ThumbButton[] buttons);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		void ThumbBarSetImageList(nint hwnd, nint imageList);
@@ -157,7 +157,7 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		/// <summary>
 		/// This method has no PreserveSig, so a failure HRESULT is raised as a COMException.
 		/// </summary>
-		void SetTabProperties(nint hwndTab, NDGLCLNCJCDEPCBCBOHPKCOKAMEBAFNEBGCD flags);
+		void SetTabProperties(nint hwndTab, SetTabPropertiesOption flags);
 	}
 	public interface IPathItem
 	{
@@ -211,22 +211,22 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		/// only meaningful when that result signals success.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP.BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA BeginList(out uint maxSlots, ref Guid riid, [MarshalAs(UnmanagedType.Interface)] out object removedItems);
+		HResult BeginList(out uint maxSlots, ref Guid riid, [MarshalAs(UnmanagedType.Interface)] out object removedItems);
 
 		/// <summary>
 		/// A failure here, for example when the category is refused, is returned as an HRESULT and
 		/// not thrown.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP.BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA AppendCategory([MarshalAs(UnmanagedType.LPWStr)] string category, [MarshalAs(UnmanagedType.Interface)] IObjectArray items);
+		HResult AppendCategory([MarshalAs(UnmanagedType.LPWStr)] string category, [MarshalAs(UnmanagedType.Interface)] IObjectArray items);
 
 		/// <summary>
 		/// The enum is marshalled as a 32-bit signed value, whatever its declared underlying type.
 		/// </summary>
-		void AppendKnownCategory([MarshalAs(UnmanagedType.I4)] FFMNBPAHJHGEMJPBOCLCJAJDJJOLGIJGLMOM category);
+		void AppendKnownCategory([MarshalAs(UnmanagedType.I4)] KnownDestinationCategory category);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP.BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA AddUserTasks([MarshalAs(UnmanagedType.Interface)] IObjectArray tasks);
+		HResult AddUserTasks([MarshalAs(UnmanagedType.Interface)] IObjectArray tasks);
 
 		/// <summary>
 		/// Changes made since BeginList become visible only after this call.
@@ -247,7 +247,7 @@ namespace AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM
 		Icon = 2
 	}
 }
-namespace AKLBHJEHGFBAEOKLNHANDCNHMLPBNMBGKPIG
+namespace Dialogs
 {
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -259,25 +259,25 @@ namespace AKLBHJEHGFBAEOKLNHANDCNHMLPBNMBGKPIG
 		/// COM vtable. No managed body exists or is needed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void OnItemSelected([In][MarshalAs(UnmanagedType.Interface)] DMKNMOONJKLNDKPJIIKBLKJJPJIOHOMLMOLB pfdc, [In] int dwIDCtl, [In] int dwIDItem);
+		void OnItemSelected([In][MarshalAs(UnmanagedType.Interface)] IFileDialogCustomize pfdc, [In] int dwIDCtl, [In] int dwIDItem);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void OnButtonClicked([In][MarshalAs(UnmanagedType.Interface)] DMKNMOONJKLNDKPJIIKBLKJJPJIOHOMLMOLB pfdc, [In] int dwIDCtl);
+		void OnButtonClicked([In][MarshalAs(UnmanagedType.Interface)] IFileDialogCustomize pfdc, [In] int dwIDCtl);
 
 		/// <summary>
 		/// Without a MarshalAs attribute, bool crosses as a 4-byte Win32 BOOL, which matches the
 		/// native signature.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void OnCheckButtonToggled([In][MarshalAs(UnmanagedType.Interface)] DMKNMOONJKLNDKPJIIKBLKJJPJIOHOMLMOLB pfdc, [In] int dwIDCtl, [In] bool bChecked);
+		void OnCheckButtonToggled([In][MarshalAs(UnmanagedType.Interface)] IFileDialogCustomize pfdc, [In] int dwIDCtl, [In] bool bChecked);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void OnControlActivating([In][MarshalAs(UnmanagedType.Interface)] DMKNMOONJKLNDKPJIIKBLKJJPJIOHOMLMOLB pfdc, [In] int dwIDCtl);
+		void OnControlActivating([In][MarshalAs(UnmanagedType.Interface)] IFileDialogCustomize pfdc, [In] int dwIDCtl);
 	}
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[Guid("D57C7288-D4AD-4768-BE02-9D969532D960")]
-	internal interface IFileOpenDialog : BKJNHDDBJPCJPDJMCOGGHFGCBCGECDCPAPCC, NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.CCEBHGBCICBKMFNPJDBGADDCKBNEKEGHDHJI
+	internal interface IFileOpenDialog : IFileDialog, IModalWindow
 	{
 		/// <summary>
 		/// The slots start with the method of the root base interface, so Show has to stay first.
@@ -292,7 +292,7 @@ namespace AKLBHJEHGFBAEOKLNHANDCNHMLPBNMBGKPIG
 		/// not exceed the number of elements that follow it in memory.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void SetFileTypes([In] uint cFileTypes, [In] ref NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.GNEMKPCPBIJNIPAMIEBNCAIIKODKLJOMLBFM.MJBDPBHFGPCNIMMJKBEFBDMPIKBCNMMOABGO rgFilterSpec);
+		void SetFileTypes([In] uint cFileTypes, [In] ref FilterSpec rgFilterSpec);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void SetFileTypeIndex([In] uint iFileType);
@@ -304,28 +304,28 @@ namespace AKLBHJEHGFBAEOKLNHANDCNHMLPBNMBGKPIG
 		/// Keep the returned cookie. Unadvise needs the same value to detach the handler.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void Advise([In][MarshalAs(UnmanagedType.Interface)] PHBEOLHOIKCPFBJEDJOHFDMAHMHNNEKIJFFD pfde, out uint pdwCookie);
+		void Advise([In][MarshalAs(UnmanagedType.Interface)] IFileDialogEvents pfde, out uint pdwCookie);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void Unadvise([In] uint dwCookie);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void SetOptions([In] NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.GNEMKPCPBIJNIPAMIEBNCAIIKODKLJOMLBFM.GINMLKOJGJGOFDOCNIEPMKPBFGEAJEPPINLH fos);
+		void SetOptions([In] FileOpenOptions fos);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void GetOptions(out NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.GNEMKPCPBIJNIPAMIEBNCAIIKODKLJOMLBFM.GINMLKOJGJGOFDOCNIEPMKPBFGEAJEPPINLH pfos);
+		void GetOptions(out FileOpenOptions pfos);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void SetDefaultFolder([In][MarshalAs(UnmanagedType.Interface)] NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.NMGJIFBJILNPGDAOOJNHOGKNIOIDMHLJDAFM psi);
+		void SetDefaultFolder([In][MarshalAs(UnmanagedType.Interface)] IShellItem psi);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void SetFolder([In][MarshalAs(UnmanagedType.Interface)] NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.NMGJIFBJILNPGDAOOJNHOGKNIOIDMHLJDAFM psi);
+		void SetFolder([In][MarshalAs(UnmanagedType.Interface)] IShellItem psi);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void GetFolder([MarshalAs(UnmanagedType.Interface)] out NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.NMGJIFBJILNPGDAOOJNHOGKNIOIDMHLJDAFM ppsi);
+		void GetFolder([MarshalAs(UnmanagedType.Interface)] out IShellItem ppsi);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void GetCurrentSelection([MarshalAs(UnmanagedType.Interface)] out NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.NMGJIFBJILNPGDAOOJNHOGKNIOIDMHLJDAFM ppsi);
+		void GetCurrentSelection([MarshalAs(UnmanagedType.Interface)] out IShellItem ppsi);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void SetFileName([In][MarshalAs(UnmanagedType.LPWStr)] string pszName);
@@ -343,10 +343,10 @@ namespace AKLBHJEHGFBAEOKLNHANDCNHMLPBNMBGKPIG
 		void SetFileNameLabel([In][MarshalAs(UnmanagedType.LPWStr)] string pszLabel);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void GetResult([MarshalAs(UnmanagedType.Interface)] out NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.NMGJIFBJILNPGDAOOJNHOGKNIOIDMHLJDAFM ppsi);
+		void GetResult([MarshalAs(UnmanagedType.Interface)] out IShellItem ppsi);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void AddPlace([In][MarshalAs(UnmanagedType.Interface)] NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.NMGJIFBJILNPGDAOOJNHOGKNIOIDMHLJDAFM psi, NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.GNEMKPCPBIJNIPAMIEBNCAIIKODKLJOMLBFM.JLBMKMOBBPBKMMDJNNHAIAGAFDJHJHGJLNJA fdap);
+		void AddPlace([In][MarshalAs(UnmanagedType.Interface)] IShellItem psi, FileDialogAddPlace fdap);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void SetDefaultExtension([In][MarshalAs(UnmanagedType.LPWStr)] string pszDefaultExtension);
@@ -371,9 +371,9 @@ namespace AKLBHJEHGFBAEOKLNHANDCNHMLPBNMBGKPIG
 		/// stay last so the base slots keep their positions.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void GetResults([MarshalAs(UnmanagedType.Interface)] out NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.IShellItemArray ppenum);
+		void GetResults([MarshalAs(UnmanagedType.Interface)] out IShellItemArray ppenum);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		void GetSelectedItems([MarshalAs(UnmanagedType.Interface)] out NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM.IShellItemArray ppsai);
+		void GetSelectedItems([MarshalAs(UnmanagedType.Interface)] out IShellItemArray ppsai);
 	}
 }

@@ -4,9 +4,9 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM
+namespace Shell
 {
-    internal static class GHBPLGEOODNPJFEFLAPEFIKDGFBEMIEFBJCF
+    internal static class FolderIdentifiers
     {
         private static Dictionary<Guid, string> guidNames;
         internal static Guid DJHILNMMFMFCHCBEEFPEHJNDOPDCLKPEDJGK;
@@ -114,7 +114,7 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM
         internal static Guid FMLEEGCKKBMGIIJIJBOOHLHADAFFGOLKMMJM;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static GHBPLGEOODNPJFEFLAPEFIKDGFBEMIEFBJCF()
+        static FolderIdentifiers()
         {
             AHLIDEGJABMCHHAOEJBCENCFEOMLMHPDOJJI.FHGKMEODNFJFBOOAPDAJBBOGACANNFCGHDOF.JCCIDJNEMHIKHHNIEOPIIBODGFKMAGEPFCNN();
             if (ShouldSkip(1048))

@@ -1,4 +1,4 @@
-namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
+namespace Shell {
     using System.Runtime.InteropServices;
     
     
@@ -12,6 +12,6 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
     internal interface IRichChunk {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP.BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA GetData();
+        Interop.HResult GetData();
     }
 }

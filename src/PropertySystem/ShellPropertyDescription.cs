@@ -7,10 +7,10 @@ using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using System.Windows.Shell;
-using AFDCGJHEBEDGJPOPPCKEAFCPMNLCGBMFBPIM;
-using NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH;
+using Taskbar;
+using PropertySystem;
 
-namespace NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH
+namespace PropertySystem
 {
 	/// <summary>
 	/// Holds one shell property's key together with its names, value type and display options.
@@ -29,7 +29,7 @@ namespace NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH
 		/// </summary>
 		private object canonicalName;
 
-		private HBJAJCMBKIKGOOEJAOLILEBCPJBINLKPCBKN propertyKey;
+		private PropertyKey propertyKey;
 
 		private object displayName;
 
@@ -41,29 +41,29 @@ namespace NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH
 		/// </summary>
 		private VarEnum? varEnumType;
 
-		private CFGBBMKAPEMGPJOLHODPKBFAHCPMJPJNGCBN? displayType;
+		private PropertyDisplayType? displayType;
 
-		private IMNMCDKHCPALFMBBJCCBAIJMLAAAFPPIGBEP? aggregationTypes;
+		private PropertyAggregationType? aggregationTypes;
 
 		private uint? defaultColumnWidth;
 
-		private AMOPCHFDBCFBPLPJCEMEMFFIPMDIHEBHHOPL? typeFlags;
+		private PropertyTypeOptions? typeFlags;
 
-		private BGIPEIKEMJCDJHOPFOIEADOKEEKNMMNEJHNK? viewFlags;
+		private PropertyViewOptions? viewFlags;
 
 		private Type valueType;
 
-		private ReadOnlyCollection<EJAKFHBEHOMCMFPNEEHGFDLLDDOMMHNIHGOJ> propertyEnumTypes;
+		private ReadOnlyCollection<ShellPropertyEnumType> propertyEnumTypes;
 
-		private FMCJMFIPPIBONBEDFNNDBEKHBHFFPGGAIBKL? columnState;
+		private PropertyColumnStateOptions? columnState;
 
-		private HBJEJNIJIILMBCMAEHBHANFPIOBPOFNAHJFF? conditionType;
+		private PropertyConditionType? conditionType;
 
-		private ONFGEHEHPLNIDIEIPEICIGEKLOGCADELEAKB? conditionOperation;
+		private PropertyConditionOperation? conditionOperation;
 
-		private AHBEFIOIOPPLIMLANKBPMPHPLGBJGFJHFMKK? groupingRange;
+		private PropertyGroupingRange? groupingRange;
 
-		private BGEHNDHFPOLGAKPLLLLJEGFLMFNJONJONPEB? sortDescription;
+		private PropertySortDescription? sortDescription;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
@@ -74,7 +74,7 @@ namespace NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public HBJAJCMBKIKGOOEJAOLILEBCPJBINLKPCBKN GetPropertyKey()
+		public PropertyKey GetPropertyKey()
 		{
 			return propertyKey;
 		}
@@ -109,7 +109,7 @@ namespace NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public CFGBBMKAPEMGPJOLHODPKBFAHCPMJPJNGCBN GetDisplayType()
+		public PropertyDisplayType GetDisplayType()
 		{
 			return displayType.Value;
 		}
@@ -123,63 +123,63 @@ namespace NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public IMNMCDKHCPALFMBBJCCBAIJMLAAAFPPIGBEP GetAggregationTypes()
+		public PropertyAggregationType GetAggregationTypes()
 		{
 			return aggregationTypes.Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public ReadOnlyCollection<EJAKFHBEHOMCMFPNEEHGFDLLDDOMMHNIHGOJ> GetPropertyEnumTypes()
+		public ReadOnlyCollection<ShellPropertyEnumType> GetPropertyEnumTypes()
 		{
 			return propertyEnumTypes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public FMCJMFIPPIBONBEDFNNDBEKHBHFFPGGAIBKL GetColumnState()
+		public PropertyColumnStateOptions GetColumnState()
 		{
 			return columnState.Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public HBJEJNIJIILMBCMAEHBHANFPIOBPOFNAHJFF GetConditionType()
+		public PropertyConditionType GetConditionType()
 		{
 			return conditionType.Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public ONFGEHEHPLNIDIEIPEICIGEKLOGCADELEAKB GetConditionOperation()
+		public PropertyConditionOperation GetConditionOperation()
 		{
 			return conditionOperation.Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public AHBEFIOIOPPLIMLANKBPMPHPLGBJGFJHFMKK GetGroupingRange()
+		public PropertyGroupingRange GetGroupingRange()
 		{
 			return groupingRange.Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public BGEHNDHFPOLGAKPLLLLJEGFLMFNJONJONPEB GetSortDescription()
+		public PropertySortDescription GetSortDescription()
 		{
 			return sortDescription.Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public AMOPCHFDBCFBPLPJCEMEMFFIPMDIHEBHHOPL GetTypeFlags()
+		public PropertyTypeOptions GetTypeFlags()
 		{
 			return typeFlags.Value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		public BGIPEIKEMJCDJHOPFOIEADOKEEKNMMNEJHNK GetViewFlags()
+		public PropertyViewOptions GetViewFlags()
 		{
 			return viewFlags.Value;
 		}
@@ -192,16 +192,16 @@ namespace NLODJFGMGIAPHLBMDHKDDAFJLBJENDFIEDAH
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal ShellPropertyDescription(HBJAJCMBKIKGOOEJAOLILEBCPJBINLKPCBKN key)
+		internal ShellPropertyDescription(PropertyKey key)
 		{
 			propertyKey = key;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
-		internal PMHJBKHCAKHOJMKJGHPDJEFNOGFPFCFOIPNJ GetNativePropertyDescription()
+		internal IPropertyDescription GetNativePropertyDescription()
 		{
-			return (PMHJBKHCAKHOJMKJGHPDJEFNOGFPFCFOIPNJ)nativePropertyDescription;
+			return (IPropertyDescription)nativePropertyDescription;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

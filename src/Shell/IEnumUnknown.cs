@@ -1,10 +1,10 @@
-namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
+namespace Shell {
     using System;
     using System.Security;
     using System.Security.Permissions;
     using System.Runtime.InteropServices.ComTypes;
     using System.Windows.Forms;
-    using AAMKPNOPLJOFMAAFDCBLJPMMBHGEMPOLEEBP;
+    using Interop;
     
     
     /// <summary>
@@ -18,15 +18,15 @@ namespace NNBKGHMIKDKDDODDDMEJEKGFBMBDFNKCOBIM {
     internal interface IEnumUnknown {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA Next(uint requestedCount, ref nint buffer, ref uint fetchedCount);
+        HResult Next(uint requestedCount, ref nint buffer, ref uint fetchedCount);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA Skip(uint count);
+        HResult Skip(uint count);
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA Reset();
+        HResult Reset();
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-        BFECFGMNHIIKCIDFDNDFLBICLJAKMGIILKKA Clone(out IEnumUnknown result);
+        HResult Clone(out IEnumUnknown result);
     }
 }

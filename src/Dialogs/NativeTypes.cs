@@ -1,0 +1,14 @@
+namespace Dialogs
+{
+	internal interface IFileDialogCustomize
+	{
+	}
+
+	internal interface IFileDialog
+	{
+	}
+
+	internal interface IFileDialogEvents
+	{
+	}
+}

@@ -1,0 +1,18 @@
+namespace Taskbar
+{
+	internal enum ThumbButtonOptions
+	{
+	}
+
+	internal enum SetTabPropertiesOption
+	{
+	}
+
+	internal enum KnownDestinationCategory
+	{
+	}
+
+	internal enum ShellAddToRecentDocs
+	{
+	}
+}
