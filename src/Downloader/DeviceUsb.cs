@@ -78,34 +78,34 @@ namespace Downloader
 		/// order rather than a fixed location.
 		/// </summary>
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetDevIDByDrv", CharSet = CharSet.Unicode)]
-		private static extern int NativeGetDeviceIdByDrive(string p0);
+		private static extern int NativeGetDeviceIdByDrive(string drive);
 
 		/// <summary>
 		/// A native handle returned here stays valid until it is passed to NativeClose. It should
 		/// be closed exactly once.
 		/// </summary>
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_Open", CharSet = CharSet.Unicode)]
-		private static extern nint NativeOpen(int p0);
+		private static extern nint NativeOpen(int id);
 
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_OpenByDrv", CharSet = CharSet.Unicode)]
-		private static extern nint NativeOpenByDrive(string p0);
+		private static extern nint NativeOpenByDrive(string drive);
 
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_Close", CharSet = CharSet.Unicode)]
-		private static extern void NativeClose(nint p0);
+		private static extern void NativeClose(nint handle);
 
 		/// <summary>
 		/// The StringBuilder's capacity is the buffer size the native call can write into. Callers
 		/// must size it before the call, because text beyond that capacity is not marshaled back.
 		/// </summary>
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetInfo", CharSet = CharSet.Unicode)]
-		private static extern int NativeGetInfo(nint p0, StringBuilder p1);
+		private static extern int NativeGetInfo(nint handle, StringBuilder info);
 
 		/// <summary>
 		/// This uses the same buffer rule as NativeGetInfo, but it takes a device number instead of
 		/// an open handle, so no open is needed first.
 		/// </summary>
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetInfoByID", CharSet = CharSet.Unicode)]
-		private static extern int NativeGetInfoById(int p0, StringBuilder p1);
+		private static extern int NativeGetInfoById(int id, StringBuilder info);
 
 		/// <summary>
 		/// The handle must come from NativeOpen or NativeOpenByDrive. Each byte array is paired
@@ -113,7 +113,7 @@ namespace Downloader
 		/// exceed the array, since the native side sees only a raw pointer.
 		/// </summary>
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_Request", CharSet = CharSet.Unicode)]
-		private static extern int NativeRequest(nint p0, int p1, byte[] p2, int p3, byte[] p4, int p5);
+		private static extern int NativeRequest(nint handle, int command, byte[] input, int inputLength, byte[] output, int outputLength);
 
 		/// <summary>
 		/// This returns only a count. Names and IDs are then read per index through
@@ -129,10 +129,10 @@ namespace Downloader
 		/// with the COM task allocator.
 		/// </summary>
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetDevName", CharSet = CharSet.Unicode)]
-		private static extern string NativeGetDeviceName(int p0);
+		private static extern string NativeGetDeviceName(int index);
 
 		[DllImport("dlls\\DeviceUsb.dll", EntryPoint = "deviceUsb_GetScanDevID", CharSet = CharSet.Unicode)]
-		private static extern int NativeGetScanDeviceId(int p0);
+		private static extern int NativeGetScanDeviceId(int index);
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DeviceUsb()
