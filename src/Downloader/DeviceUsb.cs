@@ -60,8 +60,7 @@ namespace Downloader
 
 		private object _state;
 
-		private DeviceUsb.DeviceStatus
-			_status;
+		private DeviceStatus _status;
 
 		private const int StatusCommand = 0x10A;
 
@@ -417,13 +416,13 @@ namespace Downloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool IsLibraryLoaded()
 		{
-			return default(bool);
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool IsLibraryAvailable()
 		{
-			return default(bool);
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -434,19 +433,19 @@ namespace Downloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CallNative(nint e, nint i)
 		{
-			return default(bool);
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CheckHandles(nint e, nint i)
 		{
-			return default(bool);
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CallNative(int e)
 		{
-			return default(bool);
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -474,19 +473,19 @@ namespace Downloader
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CompareNative(object e, object i)
 		{
-			return default(bool);
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static DeviceRecord LookupDeviceInfo(int e)
 		{
-			return default(DeviceRecord);
+			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CallNative(object e, int i, object o, int @as, object by, int @do)
 		{
-			return default(bool);
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
